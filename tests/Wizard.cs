@@ -16,6 +16,7 @@ namespace Quest.Windows.UI.Tests
 		public readonly List<string> Log = new List<string>();
 		public readonly WizardForm Form;
 		public readonly List<TestStep> Steps = new List<TestStep>();
+		public IWin32Window Owner;
 		Exception m_failure;
 
 		public Wizard(WizardMode mode, int steps)
@@ -94,7 +95,7 @@ namespace Quest.Windows.UI.Tests
 				}
 			};
 			Form.Activated += delegate { timer.Start(); };
-			DialogResult result = Form.ShowDialog(null);
+			DialogResult result = Form.ShowDialog(Owner);
 			timer.Dispose();
 			if(m_failure != null)
 			{
