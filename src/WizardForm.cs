@@ -1311,7 +1311,8 @@ namespace Quest.Windows.UI
 			switch(m_wizardMode)
 			{
 				case WizardMode.New:
-					if(m_selectedIndex == m_links.Count-1)
+					// Next finishes on the last enabled step, so it reads Finish there.
+					if(IsLastStep())
 					{
 						btnNext.Enabled = m_btnFinishEnabled;
 
@@ -1766,6 +1767,15 @@ namespace Quest.Windows.UI
 		/// </summary>
 		private void WizardForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			// The Finish and OK buttons carry DialogResult.OK, which asks to close the dialog
+			// before or after their Click handler runs. Only FinishWizard closes it on a finish,
+			// so a failed or cancelled finish keeps it open.
+			if(!m_wizardFinished && DialogResult == DialogResult.OK)
+			{
+				e.Cancel = true;
+				return;
+			}
+
 			if(!m_wizardFinished && m_wizardMode != WizardMode.View)
 			{
 				TryToCancelWizardForm(e);
@@ -1887,8 +1897,10 @@ namespace Quest.Windows.UI
 
         
 				// Must be set before Close so WizardForm_Closing skips the exit prompt and does
-				// not raise Canceled.
+				// not raise Canceled. The result is set again, as a close refused by
+				// WizardForm_Closing clears it.
 				m_wizardFinished = true;
+				DialogResult = DialogResult.OK;
 				Close();
 			}
 		}

@@ -26,6 +26,7 @@ namespace Quest.Windows.UI.Tests
 		public bool Banner = true;
 		public bool Draw;
 		public OwnerDrawMode DrawMode;
+		public Image OwnBanner;
 
 		public TestStep(List<string> log)
 		{
@@ -41,7 +42,7 @@ namespace Quest.Windows.UI.Tests
 		public bool HasBanner { get { return Banner; } }
 		public bool OwnerDraw { get { return Draw; } }
 		public OwnerDrawMode OwnerDrawMode { get { return DrawMode; } }
-		public Image TopBanner { get { return null; } }
+		public Image TopBanner { get { return OwnBanner; } }
 		public IWizardForm WizardForm { get; set; }
 
 		/// <summary>

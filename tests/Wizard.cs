@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Quest.Windows.UI;
 using Quest.Windows.UI.Wizard;
@@ -22,7 +23,12 @@ namespace Quest.Windows.UI.Tests
 		public Wizard(WizardMode mode, int steps)
 		{
 			Form = new WizardForm(mode);
-			for(int i = 1; i <= steps; i++)
+			AddSteps(steps);
+		}
+
+		public void AddSteps(int count)
+		{
+			for(int i = Steps.Count + 1; count-- > 0; i++)
 			{
 				TestStep step = new TestStep(Log);
 				Steps.Add(step);
@@ -67,6 +73,33 @@ namespace Quest.Windows.UI.Tests
 		}
 
 		/// <summary>
+		/// Calls a protected member, such as OnClick, as the window system would.
+		/// </summary>
+		public static object Raise(object target, Type type, string method, object args)
+		{
+			return type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { args });
+		}
+
+		public void Key(Keys key)
+		{
+			Raise(Form, typeof(Control), "OnKeyDown", new KeyEventArgs(key));
+		}
+
+		public void Escape()
+		{
+			Raise(Form, typeof(Form), "ProcessDialogKey", Keys.Escape);
+		}
+
+		/// <summary>
+		/// Clicks a button of the open message box, or fails when none is open.
+		/// </summary>
+		public void Answer(string button)
+		{
+			Form box = Application.OpenForms.Cast<Form>().Single(f => f != Form && f.Visible);
+			box.Controls.Cast<Control>().OfType<Button>().Single(b => b.Text == button).PerformClick();
+		}
+
+		/// <summary>
 		/// Shows the wizard and runs each action on a tick of its own once the first step is
 		/// selected. A wizard still open after the last action is closed and fails the test.
 		/// </summary>
@@ -75,24 +108,26 @@ namespace Quest.Windows.UI.Tests
 			int next = 0;
 			Timer timer = new Timer();
 			timer.Interval = 30;
+			// Each action is posted, so one that opens a message box leaves the timer free to
+			// run the next.
 			timer.Tick += delegate
 			{
-				try
+				Action action = next < actions.Length ? actions[next++] : () => { throw new Exception("the wizard is still open"); };
+				Form.BeginInvoke(new MethodInvoker(delegate
 				{
-					if(next == actions.Length)
+					try
 					{
-						throw new Exception("the wizard is still open");
+						action();
 					}
-					actions[next++]();
-				}
-				catch(Exception e)
-				{
-					timer.Stop();
-					m_failure = m_failure ?? e;
-					Form.ExitMessage = null;
-					Form.Mode = WizardMode.View;
-					Form.Close();
-				}
+					catch(Exception e)
+					{
+						timer.Stop();
+						m_failure = m_failure ?? e;
+						Form.ExitMessage = null;
+						Form.Mode = WizardMode.View;
+						Form.Close();
+					}
+				}));
 			};
 			Form.Activated += delegate { timer.Start(); };
 			DialogResult result = Form.ShowDialog(Owner);
