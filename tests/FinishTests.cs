@@ -21,6 +21,9 @@ namespace Quest.Windows.UI.Tests
 		public void NextOnTheLastStepFinishes()
 		{
 			Wizard w = Watched(WizardMode.New, 2);
+			w.Form.ExitMessage = "Leave?";
+			w.Form.AlwaysAskExitMessage = true;
+			w.Form.Canceled += (sender, args) => w.Log.Add("Canceled");
 			string text = null;
 
 			DialogResult result = w.Run(

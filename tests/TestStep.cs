@@ -23,6 +23,7 @@ namespace Quest.Windows.UI.Tests
 		public bool VetoDeselecting;
 		public bool CancelSelecting;
 		public bool IsChanged;
+		public bool Inserted;
 		public bool Banner = true;
 		public bool Draw;
 		public OwnerDrawMode DrawMode;
@@ -46,18 +47,15 @@ namespace Quest.Windows.UI.Tests
 		public IWizardForm WizardForm { get; set; }
 
 		/// <summary>
-		/// Raises the events a step raises when its state changes.
+		/// Raises StateChangedInternal, or StateChanged for a step added with Insert.
 		/// </summary>
 		public void RaiseStateChanged(bool valid)
 		{
 			Valid = valid;
-			if(StateChangedInternal != null)
+			WizardControlEventHandler handler = Inserted ? StateChanged : StateChangedInternal;
+			if(handler != null)
 			{
-				StateChangedInternal(this, new WizardControlEventArgs(this));
-			}
-			if(StateChanged != null)
-			{
-				StateChanged(this, new WizardControlEventArgs(this));
+				handler(this, new WizardControlEventArgs(this));
 			}
 		}
 

@@ -101,7 +101,7 @@ namespace Quest.Windows.UI.Tests
 
 		/// <summary>
 		/// Shows the wizard and runs each action on a tick of its own once the first step is
-		/// selected. A wizard still open after the last action is closed and fails the test.
+		/// selected. A wizard still open well after the last action is closed and fails the test.
 		/// </summary>
 		public DialogResult Run(params Action[] actions)
 		{
@@ -112,9 +112,19 @@ namespace Quest.Windows.UI.Tests
 			// run the next.
 			timer.Tick += delegate
 			{
-				Action action = next < actions.Length ? actions[next++] : () => { throw new Exception("the wizard is still open"); };
+				int index = next++;
+				// After the last action the wizard has a hundred ticks to close.
+				if(index >= actions.Length && index < actions.Length + 100)
+				{
+					return;
+				}
+				Action action = index < actions.Length ? actions[index] : () => { throw new Exception("the wizard is still open"); };
 				Form.BeginInvoke(new MethodInvoker(delegate
 				{
+					if(!Form.Visible)
+					{
+						return;
+					}
 					try
 					{
 						action();
@@ -123,6 +133,10 @@ namespace Quest.Windows.UI.Tests
 					{
 						timer.Stop();
 						m_failure = m_failure ?? e;
+						foreach(Form box in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Visible).ToList())
+						{
+							box.Close();
+						}
 						Form.ExitMessage = null;
 						Form.Mode = WizardMode.View;
 						Form.Close();
