@@ -1477,8 +1477,22 @@ namespace Quest.Windows.UI
 
 		#endregion
 		#region Help
+		/// <summary>
+		/// Closes the help window that ShowHelpPage opened under the hidden form, if one is open.
+		/// </summary>
 		public void CloseHelp()
 		{
+			if(m_HiddenForm != null)
+			{
+				hWndHelp = IntPtr.Zero;
+
+				UnManagedMethods.EnumWindows(new EnumWindowsProc(WindowEnum), 0);
+
+				if(hWndHelp != IntPtr.Zero)
+				{
+					UnManagedMethods.SendMessage(hWndHelp, WizardForm.WM_CLOSE, 0, 0);
+				}
+			}
 		}
 
 		/// <summary>

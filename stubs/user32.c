@@ -1,8 +1,8 @@
 /*
- * Stand-in for the three user32.dll functions that WizardForm calls, for running under Mono where
+ * Stand-in for the user32.dll functions that WizardForm calls, for running under Mono where
  * no Windows window manager exists. Built as libuser32.so beside Quest.Windows.UI.dll, where Mono
- * looks first. It only lets WizardForm's code run: redraw, window icons and the system menu are
- * left to the real window system, so each call does nothing and reports success.
+ * looks first. It only lets WizardForm's code run: redraw, window icons, the system menu and the
+ * help window are left to the real window system, so each call does nothing and reports success.
  */
 
 /* WM_SETREDRAW and WM_SETICON: the result of both messages is 0. */
@@ -21,4 +21,10 @@ int GetSystemMenu(void *hWnd, int bRevert)
 int EnableMenuItem(int hMenu, int wIDEnableItem, int wEnable)
 {
 	return 0;
+}
+
+/* No window is known, so the callback is never called. */
+int EnumWindows(int (*lpEnumFunc)(void *hWnd, int lParam), int lParam)
+{
+	return 1;
 }
