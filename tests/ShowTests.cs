@@ -81,6 +81,31 @@ namespace Quest.Windows.UI.Tests
 			Assert.Equal(mode == WizardMode.View ? "&Ok" : "Cancel", cancelText);
 		}
 
+		[Theory]
+		[InlineData(WizardMode.New, "+-", "++")]
+		[InlineData(WizardMode.Configure, "---", "+-+")]
+		[InlineData(WizardMode.View, "++", "+-")]
+		public void ButtonsFollowTheModeAndValidity(WizardMode mode, string onInvalidMiddle, string onLast)
+		{
+			Wizard w = new Wizard(mode, 3);
+			string[] buttons = mode == WizardMode.Configure ? new[] { "btnBack", "btnNext", "btnOk" } : new[] { "btnBack", "btnNext" };
+			Func<string> enabled = () => string.Join("", buttons.Select(n => w.Button(n).Enabled ? "+" : "-"));
+			string[] states = new string[2];
+
+			w.Run(
+				() => w.Click("btnNext"),
+				() =>
+				{
+					w[2].RaiseStateChanged(false);
+					states[0] = enabled();
+					w[2].RaiseStateChanged(true);
+					w.Click("btnNext");
+				},
+				() => { states[1] = enabled(); w.Click("btnCancel"); });
+
+			Assert.Equal(new[] { onInvalidMiddle, onLast }, states);
+		}
+
 		[Fact]
 		public void LookFollowsTheWizardAndTheStep()
 		{
@@ -92,6 +117,7 @@ namespace Quest.Windows.UI.Tests
 			w[2].OwnBanner = own;
 			w[2].Draw = true;
 			w[2].DrawMode = OwnerDrawMode.FullWindow;
+			w[2].Banner = false;
 			w.Form.Title = "Look";
 			w.Form.TopBanner = new Bitmap(2, 2);
 			w.Form.Padding = new Padding(10);
@@ -110,12 +136,16 @@ namespace Quest.Windows.UI.Tests
 					padded = panel.Bounds;
 					fontSizes = new[] { w.Link(2).Font.Size, w.Control<Panel>(1).Controls[0].Font.Size };
 					w.Form.LeftBackground = new Bitmap(3, 3);
+					Assert.Equal(left.Size, w.Form.LeftBackground.Size);
 					w.Click("btnNext");
 				},
 				() =>
 				{
 					Assert.Same(own, ((PictureBox) w.Form.Controls["topPanel"].Controls["pbTopBanner"]).Image);
 					Assert.False(line.Visible);
+					Assert.False(w.Form.Controls["topPanel"].Visible);
+					Assert.Equal(0, left.Top);
+					Assert.Equal(0, panel.Top);
 					Assert.True(panel.Bottom > line.Top);
 					Assert.Equal(left.Right + 1, panel.Left);
 					w.Form.ShowNavigationPanel = false;
@@ -126,6 +156,7 @@ namespace Quest.Windows.UI.Tests
 					Assert.False(left.Visible);
 					Assert.Equal(1, line.Left);
 					Assert.Equal(10, panel.Left);
+					Assert.True(w.Form.Controls["topPanel"].Visible);
 					lineShown = line.Visible;
 					w.Click("btnCancel");
 				});
@@ -136,7 +167,6 @@ namespace Quest.Windows.UI.Tests
 			Assert.Equal(left.Right + 1 + 10, padded.Left);
 			Assert.Equal(line.Top - 10, padded.Bottom);
 			Assert.True(lineShown);
-			Assert.Equal(left.Size, w.Form.LeftBackground.Size);
 		}
 
 		[Fact]
