@@ -11,7 +11,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void CallerSteersTheButtons()
 		{
-			Wizard w = new Wizard(WizardMode.New, 2);
+			WizardDriver w = new WizardDriver(WizardMode.New, 2);
 			w.Form.SetButtonText(WizardButtonType.Next, "Go");
 			w.Form.SetButtonText(WizardButtonType.Finish, "Done");
 			w.Form.SetButtonText(WizardButtonType.Back, "Prev");
@@ -49,7 +49,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void DisablingCancelLeavesTheWizardWorking()
 		{
-			Wizard w = new Wizard(WizardMode.New, 2);
+			WizardDriver w = new WizardDriver(WizardMode.New, 2);
 			bool cancelEnabled = true;
 			IWizardControl selected = null;
 
@@ -67,7 +67,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void PinsLastUntilTheNextStepSwitch()
 		{
-			Wizard w = new Wizard(WizardMode.New, 3);
+			WizardDriver w = new WizardDriver(WizardMode.New, 3);
 
 			w.Run(
 				() =>
@@ -94,7 +94,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void LockTurnsOffOnlyTheMovingButtons()
 		{
-			Wizard w = new Wizard(WizardMode.Configure, 3);
+			WizardDriver w = new WizardDriver(WizardMode.Configure, 3);
 			string[] moving = { "btnBack", "btnNext", "btnOk" };
 			string[] others = { "btnCancel", "btnHelp" };
 

@@ -8,9 +8,9 @@ namespace Quest.Windows.UI.Tests
 {
 	public class CancelTests
 	{
-		static Wizard Watched(WizardMode mode)
+		static WizardDriver Watched(WizardMode mode)
 		{
-			Wizard w = new Wizard(mode, 2);
+			WizardDriver w = new WizardDriver(mode, 2);
 			w.Form.ExitMessage = "Leave?";
 			w.Form.Canceling += (sender, args) => w.Log.Add("Canceling " + ((TestStep) args.Control).StepName);
 			w.Form.Canceled += (sender, args) => w.Log.Add("Canceled");
@@ -23,7 +23,7 @@ namespace Quest.Windows.UI.Tests
 		[InlineData("close")]
 		public void CancelClosesTheWizard(string how)
 		{
-			Wizard w = Watched(WizardMode.New);
+			WizardDriver w = Watched(WizardMode.New);
 
 			DialogResult result = w.Run(() =>
 			{
@@ -43,7 +43,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void CancelingKeepsTheWizardOpen()
 		{
-			Wizard w = Watched(WizardMode.New);
+			WizardDriver w = Watched(WizardMode.New);
 			bool keep = true;
 			w.Form.Canceling += (sender, args) => args.Cancel = keep;
 
@@ -57,7 +57,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void ExitMessageIsAskedForChangesOrAlways()
 		{
-			Wizard w = Watched(WizardMode.New);
+			WizardDriver w = Watched(WizardMode.New);
 
 			w.Run(
 				() => { w[2].IsChanged = true; w.Form.Close(); },
@@ -78,7 +78,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void ViewModeClosesWithoutPromptOrCanceled()
 		{
-			Wizard w = Watched(WizardMode.View);
+			WizardDriver w = Watched(WizardMode.View);
 			w.Form.AlwaysAskExitMessage = true;
 
 			DialogResult result = w.Run(() => w.Click("btnCancel"));

@@ -8,9 +8,9 @@ namespace Quest.Windows.UI.Tests
 {
 	public class FinishTests
 	{
-		static Wizard Watched(WizardMode mode, int steps)
+		static WizardDriver Watched(WizardMode mode, int steps)
 		{
-			Wizard w = new Wizard(mode, steps);
+			WizardDriver w = new WizardDriver(mode, steps);
 			w.Form.Finishing += (sender, args) => w.Log.Add("Finishing");
 			w.Form.Finished += (sender, args) => w.Log.Add("Finished");
 			w.Form.FinishFailed += (sender, args) => w.Log.Add("FinishFailed " + ((TestStep) sender).StepName);
@@ -20,7 +20,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void NextOnTheLastStepFinishes()
 		{
-			Wizard w = Watched(WizardMode.New, 2);
+			WizardDriver w = Watched(WizardMode.New, 2);
 			w.Form.ExitMessage = "Leave?";
 			w.Form.AlwaysAskExitMessage = true;
 			w.Form.Canceled += (sender, args) => w.Log.Add("Canceled");
@@ -38,7 +38,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void OkFinishesAtOnceInConfigureMode()
 		{
-			Wizard w = Watched(WizardMode.Configure, 3);
+			WizardDriver w = Watched(WizardMode.Configure, 3);
 
 			DialogResult result = w.Run(() => { w.Log.Clear(); w.Click("btnOk"); });
 
@@ -49,7 +49,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void FailedOrCanceledFinishKeepsTheDialogOpen()
 		{
-			Wizard w = Watched(WizardMode.New, 2);
+			WizardDriver w = Watched(WizardMode.New, 2);
 			w[1].FinishValid = false;
 			bool cancelFinishing = true;
 			w.Form.Finishing += (sender, args) => args.Cancel = cancelFinishing;
@@ -87,7 +87,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void HiddenStepsArePassedBy()
 		{
-			Wizard w = Watched(WizardMode.New, 4);
+			WizardDriver w = Watched(WizardMode.New, 4);
 			w.Form.Hide("s2");
 			w.Form.Hide("s4");
 			w[4].FinishValid = false;

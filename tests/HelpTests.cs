@@ -7,9 +7,9 @@ namespace Quest.Windows.UI.Tests
 {
 	public class HelpTests
 	{
-		static Wizard Watched(WizardMode mode)
+		static WizardDriver Watched(WizardMode mode)
 		{
-			Wizard w = new Wizard(mode, 2);
+			WizardDriver w = new WizardDriver(mode, 2);
 			w.Form.HelpFileName = "wizard.chm";
 			w.Form.HelpFilePath = "help";
 			w.Form.ShowHelp += (sender, args) => w.Log.Add("ShowHelp " + ((TestStep) args.Control).StepName);
@@ -19,7 +19,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void HelpButtonAndF1ShowTheStepsHelp()
 		{
-			Wizard w = Watched(WizardMode.New);
+			WizardDriver w = Watched(WizardMode.New);
 
 			w.Run(
 				() => { w.Log.Clear(); w.Click("btnHelp"); },
@@ -34,7 +34,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void F1DoesNothingInViewMode()
 		{
-			Wizard w = Watched(WizardMode.View);
+			WizardDriver w = Watched(WizardMode.View);
 
 			w.Run(
 				() => w.Key(Keys.F1),

@@ -14,7 +14,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void NextAndBackMoveWhileTheStepIsValid()
 		{
-			Wizard w = new Wizard(WizardMode.New, 2);
+			WizardDriver w = new WizardDriver(WizardMode.New, 2);
 			w[1].Valid = false;
 			bool[] nextEnabled = new bool[2];
 
@@ -42,12 +42,12 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void LinksAndSelectStepMove()
 		{
-			Wizard w = new Wizard(WizardMode.New, 3);
+			WizardDriver w = new WizardDriver(WizardMode.New, 3);
 			IWizardControl[] selected = new IWizardControl[3];
 
 			w.Run(
-				() => Wizard.Raise(w.Link(2), typeof(Control), "OnClick", EventArgs.Empty),
-				() => { selected[0] = w.Form.SelectedStep; Wizard.Raise(w.Link(1), typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.Space)); },
+				() => WizardDriver.Raise(w.Link(2), typeof(Control), "OnClick", EventArgs.Empty),
+				() => { selected[0] = w.Form.SelectedStep; WizardDriver.Raise(w.Link(1), typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.Space)); },
 				() => { selected[1] = w.Form.SelectedStep; w.Form.SelectStep("s3"); },
 				() => { selected[2] = w.Form.SelectedStep; w.Click("btnCancel"); });
 
@@ -57,7 +57,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void LinksFollowTheModeAndTheLock()
 		{
-			Wizard w = new Wizard(WizardMode.New, 4);
+			WizardDriver w = new WizardDriver(WizardMode.New, 4);
 			w[3].Valid = false;
 			Func<string> enabled = () => string.Join("", new[] { 2, 3, 4 }.Select(n => w.Link(n).Enabled ? "+" : "-"));
 			string[] states = new string[4];
@@ -82,7 +82,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void DeselectValidationHoldsOnlyForward()
 		{
-			Wizard w = new Wizard(WizardMode.New, 2);
+			WizardDriver w = new WizardDriver(WizardMode.New, 2);
 			w[1].DeselectValid = false;
 
 			w.Run(
@@ -112,7 +112,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void VetoesAndCancelsStopAMove()
 		{
-			Wizard w = new Wizard(WizardMode.New, 2);
+			WizardDriver w = new WizardDriver(WizardMode.New, 2);
 			bool cancelPage = false;
 			w.Form.PageChanging += (sender, args) => args.Cancel = cancelPage;
 			w.Form.PageChanged += (sender, args) => w.Log.Add("PageChanged");
@@ -133,7 +133,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void ShowHideAndEnableSteps()
 		{
-			Wizard w = new Wizard(WizardMode.New, 3);
+			WizardDriver w = new WizardDriver(WizardMode.New, 3);
 			int top2 = 0;
 
 			w.Run(
@@ -156,7 +156,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void StepStateChangesRefreshTheForm()
 		{
-			Wizard w = new Wizard(WizardMode.New, 1);
+			WizardDriver w = new WizardDriver(WizardMode.New, 1);
 			TestStep inserted = new TestStep(w.Log);
 			inserted.StepName = "in";
 			inserted.Caption = "Step 2";

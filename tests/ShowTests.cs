@@ -15,7 +15,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void AssembledStepsGetLinksInTheirOrder()
 		{
-			Wizard w = new Wizard(WizardMode.New, 3);
+			WizardDriver w = new WizardDriver(WizardMode.New, 3);
 			TestStep inserted = new TestStep(w.Log);
 			inserted.StepName = "in";
 			inserted.Caption = "Step 4";
@@ -43,7 +43,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void FirstActivationSelectsTheFirstStep()
 		{
-			Wizard w = new Wizard(WizardMode.New, 2);
+			WizardDriver w = new WizardDriver(WizardMode.New, 2);
 			w.Form.PageChanging += (sender, args) => w.Log.Add("PageChanging " + (args.Control == w[1]));
 			w.Form.PageChanged += (sender, args) => w.Log.Add("PageChanged " + (args.Control == w[1]));
 			string banner = null;
@@ -64,7 +64,7 @@ namespace Quest.Windows.UI.Tests
 		[InlineData(WizardMode.View, true, "btnBack btnCancel btnNext")]
 		public void EachModeLaysOutItsButtons(WizardMode mode, bool allowBackNext, string visible)
 		{
-			Wizard w = new Wizard(mode, 2);
+			WizardDriver w = new WizardDriver(mode, 2);
 			w.Form.AllowBackNext = allowBackNext;
 			string shown = null;
 			string cancelText = null;
@@ -87,7 +87,7 @@ namespace Quest.Windows.UI.Tests
 		[InlineData(WizardMode.View, "++", "+-")]
 		public void ButtonsFollowTheModeAndValidity(WizardMode mode, string onInvalidMiddle, string onLast)
 		{
-			Wizard w = new Wizard(mode, 3);
+			WizardDriver w = new WizardDriver(mode, 3);
 			string[] buttons = mode == WizardMode.Configure ? new[] { "btnBack", "btnNext", "btnOk" } : new[] { "btnBack", "btnNext" };
 			Func<string> enabled = () => string.Join("", buttons.Select(n => w.Button(n).Enabled ? "+" : "-"));
 			string[] states = new string[2];
@@ -109,7 +109,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void LookFollowsTheWizardAndTheStep()
 		{
-			Wizard w = new Wizard(WizardMode.New, 0);
+			WizardDriver w = new WizardDriver(WizardMode.New, 0);
 			w.Form.LinkFont = new Font(FontFamily.GenericSansSerif, 11F);
 			w.Form.SelectedLinkFont = new Font(FontFamily.GenericSansSerif, 12F);
 			w.AddSteps(2);
@@ -172,7 +172,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void ApplicationIconFallsBackToTheEmbeddedIcon()
 		{
-			Wizard w = new Wizard(WizardMode.New, 1);
+			WizardDriver w = new WizardDriver(WizardMode.New, 1);
 			w.Owner = new Form();
 			Icon icon = null;
 
@@ -187,7 +187,7 @@ namespace Quest.Windows.UI.Tests
 		[Fact]
 		public void StepDrivesItsWizard()
 		{
-			Wizard w = new Wizard(WizardMode.New, 1);
+			WizardDriver w = new WizardDriver(WizardMode.New, 1);
 			bool canceled = false;
 			w.Form.Canceled += (sender, args) => canceled = true;
 

@@ -12,7 +12,7 @@ namespace Quest.Windows.UI.Tests
 	/// <summary>
 	/// Builds a wizard of test steps, shows it and drives it from a timer on its UI thread.
 	/// </summary>
-	public class Wizard
+	public class WizardDriver
 	{
 		public readonly List<string> Log = new List<string>();
 		public readonly WizardForm Form;
@@ -20,7 +20,7 @@ namespace Quest.Windows.UI.Tests
 		public IWin32Window Owner;
 		Exception m_failure;
 
-		public Wizard(WizardMode mode, int steps)
+		public WizardDriver(WizardMode mode, int steps)
 		{
 			Form = new WizardForm(mode);
 			AddSteps(steps);
