@@ -91,11 +91,22 @@ namespace Quest.Windows.UI.Tests
 		}
 
 		/// <summary>
+		/// The message boxes open over the wizard.
+		/// </summary>
+		IEnumerable<Form> Boxes
+		{
+			get
+			{
+				return Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Visible).ToList();
+			}
+		}
+
+		/// <summary>
 		/// Clicks a button of the open message box, or fails when none is open.
 		/// </summary>
 		public void Answer(string button)
 		{
-			Form box = Application.OpenForms.Cast<Form>().Single(f => f != Form && f.Visible);
+			Form box = Boxes.Single();
 			box.Controls.Cast<Control>().OfType<Button>().Single(b => b.Text == button).PerformClick();
 		}
 
@@ -133,7 +144,7 @@ namespace Quest.Windows.UI.Tests
 					{
 						timer.Stop();
 						m_failure = m_failure ?? e;
-						foreach(Form box in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Visible).ToList())
+						foreach(Form box in Boxes)
 						{
 							box.Close();
 						}
