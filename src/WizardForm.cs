@@ -545,6 +545,12 @@ namespace Quest.Windows.UI
 		{            
             m_links.Insert(position, control);
 
+			// A step inserted at or before the selected one moves it up by one.
+			if(position <= m_selectedIndex)
+			{
+				m_selectedIndex++;
+			}
+
 			control.StateChanged += new WizardControlEventHandler(WizardStepChanged);   
 			RefreshLayout();			
 		}
@@ -555,11 +561,32 @@ namespace Quest.Windows.UI
 			
 			if(lnk != null) 
 			{
+				int index = m_links.IndexOf(lnk);
+
 				leftPanel.Controls.Remove(lnk.Link);
 				leftPanel.Controls.Remove(lnk.SelectedLink);
 				userControlPanel.Controls.Remove((Control)lnk.Control);
 			
 				m_links.Remove(name);
+
+				// A step removed before the selected one moves it down by one. When the shown step
+				// itself goes, the nearest enabled step before it is shown, or else the first step.
+				if(index < m_selectedIndex)
+				{
+					m_selectedIndex--;
+				}
+				else if(index == m_selectedIndex && Visible)
+				{
+					int previous = index - 1;
+
+					while(previous > 0 && !m_links[previous].Enabled)
+					{
+						previous--;
+					}
+
+					m_selectedIndex = -1;
+					SwitchToStep(m_links[Math.Max(previous, 0)]);
+				}
 
 				RefreshLayout();
 			}

@@ -41,6 +41,35 @@ namespace Quest.Windows.UI.Tests
 		}
 
 		[Fact]
+		public void StepsRemovedOrInsertedWhileShownKeepTheRightStepSelected()
+		{
+			WizardDriver w = new WizardDriver(WizardMode.New, 3);
+			TestStep inserted = new TestStep(w.Log);
+			inserted.StepName = "in";
+			inserted.Caption = "Step 4";
+			IWizardControl[] selected = new IWizardControl[3];
+			string banner = null;
+
+			w.Run(
+				() => w.Click("btnNext"),
+				() => w.Click("btnNext"),
+				() =>
+				{
+					w.Form.Remove("s1");
+					selected[0] = w.Form.SelectedStep;
+					w.Form.Insert(0, inserted);
+					selected[1] = w.Form.SelectedStep;
+					w.Form.Remove("s3");
+					selected[2] = w.Form.SelectedStep;
+					banner = w.Form.Controls["topPanel"].Controls["BannerName"].Text;
+				},
+				() => w.Click("btnCancel"));
+
+			Assert.Equal(new IWizardControl[] { w[3], w[3], w[2] }, selected);
+			Assert.Equal("Banner 2", banner);
+		}
+
+		[Fact]
 		public void FirstActivationSelectsTheFirstStep()
 		{
 			WizardDriver w = new WizardDriver(WizardMode.New, 2);
