@@ -260,8 +260,8 @@ namespace Quest.Windows.UI
 				return leftPanel.BackgroundImage;	
 			}
 			// The image is copied into a bitmap sized to the panel at the screen DPI, and the
-			// original is not kept. At 120 DPI a 180 x 294 panel gives 225.1 and 367.6, so the
-			// bitmap is 225 x 368.
+			// original is not kept; the bitmap it replaces is disposed. At 120 DPI a 180 x 294
+			// panel gives 225.1 and 367.6, so the bitmap is 225 x 368.
 			set 
 			{
 				Graphics g = leftPanel.CreateGraphics();
@@ -278,7 +278,14 @@ namespace Quest.Windows.UI
 
 				g.Dispose();
 
+				Image previous = leftPanel.BackgroundImage;
+
 				leftPanel.BackgroundImage = bitmap;
+
+				if(previous != null)
+				{
+					previous.Dispose();
+				}
 			}
 		}
 
@@ -2197,6 +2204,11 @@ namespace Quest.Windows.UI
 				if(components != null)
 				{
 					components.Dispose();
+				}
+
+				if(m_HiddenForm != null)
+				{
+					m_HiddenForm.Dispose();
 				}
 			}
 			base.Dispose( disposing );
