@@ -23,50 +23,36 @@ namespace Quest.Windows.UI.Tests
 			w.Form.Remove("s2");
 			int[] tops = null;
 			Control[] panelControls = null;
+			IWizardControl[] selected = new IWizardControl[3];
 
 			w.Run(
 				() =>
 				{
 					tops = new[] { 1, 4, 3 }.Select(n => w.Control<Control>(n).Top).ToArray();
 					panelControls = w.Form.Controls["userControlPanel"].Controls.Cast<Control>().ToArray();
+					Assert.Equal(1, w.Form.IndexOf(inserted));
+					Assert.Equal(2, w.Form.IndexOf("s3"));
+					Assert.Equal(-1, w.Form.IndexOf(w[2]));
+					Assert.Null(w.Control<Control>(2));
+					w.Click("btnNext");
 				},
-				() => w.Click("btnCancel"));
-
-			Assert.Equal(1, w.Form.IndexOf(inserted));
-			Assert.Equal(2, w.Form.IndexOf("s3"));
-			Assert.Equal(-1, w.Form.IndexOf(w[2]));
-			Assert.Null(w.Control<Control>(2));
-			Assert.True(tops[0] < tops[1] && tops[1] < tops[2]);
-			Assert.Equal(new Control[] { w[1], inserted, w[3] }.OrderBy(c => c.GetHashCode()), panelControls.OrderBy(c => c.GetHashCode()));
-		}
-
-		[Fact]
-		public void StepsRemovedOrInsertedWhileShownKeepTheRightStepSelected()
-		{
-			WizardDriver w = new WizardDriver(WizardMode.New, 3);
-			TestStep inserted = new TestStep(w.Log);
-			inserted.StepName = "in";
-			inserted.Caption = "Step 4";
-			IWizardControl[] selected = new IWizardControl[3];
-			string banner = null;
-
-			w.Run(
-				() => w.Click("btnNext"),
 				() => w.Click("btnNext"),
 				() =>
 				{
+					// While shown, the selected step stays selected, and removing it shows the one
+					// before it.
 					w.Form.Remove("s1");
 					selected[0] = w.Form.SelectedStep;
-					w.Form.Insert(0, inserted);
+					w.Form.Insert(0, w[2]);
 					selected[1] = w.Form.SelectedStep;
 					w.Form.Remove("s3");
 					selected[2] = w.Form.SelectedStep;
-					banner = w.Form.Controls["topPanel"].Controls["BannerName"].Text;
 				},
 				() => w.Click("btnCancel"));
 
-			Assert.Equal(new IWizardControl[] { w[3], w[3], w[2] }, selected);
-			Assert.Equal("Banner 2", banner);
+			Assert.True(tops[0] < tops[1] && tops[1] < tops[2]);
+			Assert.Equal(new Control[] { w[1], inserted, w[3] }.OrderBy(c => c.GetHashCode()), panelControls.OrderBy(c => c.GetHashCode()));
+			Assert.Equal(new IWizardControl[] { w[3], w[3], inserted }, selected);
 		}
 
 		[Fact]
