@@ -862,13 +862,13 @@ namespace Quest.Windows.UI
 						link.Click += new EventHandler(LinkClicked);
 						link.TextAlign = ContentAlignment.MiddleLeft;
 						link.BackColor = Color.Transparent;
-						link.Font = (System.Drawing.Font) m_linkFont;
+						link.Font = m_linkFont;
 						link.KeyDown += new System.Windows.Forms.KeyEventHandler(KeyPressed);
 
 						selectedLabel = new Label();
 						selectedLabel.Text = lnk.Control.Caption;
 						selectedLabel.TextAlign = ContentAlignment.MiddleLeft;
-						selectedLabel.Font = (System.Drawing.Font) m_selectedLinkFont;
+						selectedLabel.Font = m_selectedLinkFont;
 						selectedLabel.Location = new Point(10, 2);
 
 						selectedPanel = new Panel();
@@ -900,7 +900,7 @@ namespace Quest.Windows.UI
 						// place.
 						selectedPanel.BringToFront();
 
-						userControlPanel.Controls.Add((Control)(object)lnk.Control);
+						userControlPanel.Controls.Add((Control)lnk.Control);
 					}
 					else
 					{
@@ -956,7 +956,7 @@ namespace Quest.Windows.UI
 				{
 					if(!lnk.LinkCreated)
 					{
-						userControlPanel.Controls.Add((Control)(object)lnk.Control);
+						userControlPanel.Controls.Add((Control)lnk.Control);
 			
 						lnk.LinkCreated = true;						
 					}
@@ -1243,7 +1243,7 @@ namespace Quest.Windows.UI
 			// Next with no gap, and the others are separated by buttonSpace.
 			btnCancel.Left   = Width - LorleFen.Windows.UI.Defaults.FormHorizontalPadding - btnCancel.Width - frameThickness*2;
 
-			lblLine2.Top  = buttonsTop - LorleFen.Windows.UI.Defaults.FormVerticalPadding - lblLine2.Height;;
+			lblLine2.Top  = buttonsTop - LorleFen.Windows.UI.Defaults.FormVerticalPadding - lblLine2.Height;
             
 			// A null text from the resources leaves the designer text on the button.
 			if(m_btnHelpText != null)    btnHelp.Text   = m_btnHelpText;
@@ -1457,7 +1457,7 @@ namespace Quest.Windows.UI
 
 			if(nextLnk.Control.TopBanner != null)
 			{
-				stepBanner = (Image) nextLnk.Control.TopBanner;
+				stepBanner = nextLnk.Control.TopBanner;
 			}
 			else 
 			{
@@ -1466,7 +1466,7 @@ namespace Quest.Windows.UI
 
 			if(stepBanner != null)
 			{
-				pbTopBanner.Image = (Image) stepBanner;
+				pbTopBanner.Image = stepBanner;
 
 				// Show/hide top banner image.
 				pbTopBanner.Visible = true;
