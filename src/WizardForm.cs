@@ -787,9 +787,7 @@ namespace Quest.Windows.UI
 					// no current step.
 					m_selectedIndex = -1;
 
-					WizardLink lnk  = m_links[0];
-					
-					SwitchToStep(lnk);
+					SwitchToStep(m_links[0]);
 				}
 			}
 		}
@@ -1586,7 +1584,7 @@ namespace Quest.Windows.UI
 		/// after all three pass does the previous step get OnDeselected and the selected index
 		/// change.
 		/// </summary>
-		private void SwitchToStep(WizardLink lnk)
+		private void SwitchToStep(WizardLink nextLnk)
 		{
 			// Button pins from SetButtonEnabled last only until the next call here, even when the
 			// call returns early because the step is already selected.
@@ -1598,7 +1596,7 @@ namespace Quest.Windows.UI
 			m_btnHelpLocked   = false;
 			
 			WizardLink prevLnk = null;
-			int index          = m_links.IndexOf(lnk);
+			int index          = m_links.IndexOf(nextLnk);
 
 			// A step that is not in the collection, or the one already shown, is a no-op.
 			if(index < 0 || index == m_selectedIndex) 
@@ -1623,8 +1621,6 @@ namespace Quest.Windows.UI
 			}
 
 			prevLnk = m_links[m_selectedIndex];
-			
-			WizardLink nextLnk   = lnk;
 
 			if(!DeselectStep(nextLnk, direction))
 			{
@@ -1843,8 +1839,6 @@ namespace Quest.Windows.UI
 
 		private void TryToCancelWizardForm(CancelEventArgs e)
 		{
-			Boolean handled = false;
-			
 			if(Canceling != null)
 			{
 				WizardControlEventArgs args = GetWizardControlArguments();
@@ -1881,7 +1875,7 @@ namespace Quest.Windows.UI
 
 			if(e != null)
 			{
-				e.Cancel = handled;
+				e.Cancel = false;
 			}
 		}
 
@@ -2121,8 +2115,6 @@ namespace Quest.Windows.UI
 							fullPathToHelpFile = String.Format("{0}{1}{2}", Application.StartupPath, DEFAULT_HELP_PATH, m_helpFileName);
 						}
 		
-						HelpNavigator hNavigator = HelpNavigator.Topic;	
-  
 						try
 						{
                             // A hidden form, created once and reused, owns the help window instead
@@ -2133,7 +2125,7 @@ namespace Quest.Windows.UI
 								m_HiddenForm.Visible = false;
 							}			
     
-							Help.ShowHelp(m_HiddenForm, fullPathToHelpFile, hNavigator, HelpKey);
+							Help.ShowHelp(m_HiddenForm, fullPathToHelpFile, HelpNavigator.Topic, HelpKey);
 						}
 						catch
 						{
