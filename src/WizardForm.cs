@@ -1901,9 +1901,9 @@ namespace Quest.Windows.UI
 				{
 					if(FinishFailed != null)
 					{	
-						WizardControlEventArgs args1 = new WizardControlEventArgs(lnk.Control);
-						args1.Direction = WizardDirection.Finish;
-						FinishFailed(lnk.Control, args1);
+						WizardControlEventArgs args = new WizardControlEventArgs(lnk.Control);
+						args.Direction = WizardDirection.Finish;
+						FinishFailed(lnk.Control, args);
 					}
 
 					return;
@@ -1914,12 +1914,12 @@ namespace Quest.Windows.UI
 			// at this point.
 			if(Finishing != null)
 			{
-				WizardControlEventArgs args1 = new WizardControlEventArgs(null);
-				args1.Direction = WizardDirection.Finishing;
+				WizardControlEventArgs args = new WizardControlEventArgs(null);
+				args.Direction = WizardDirection.Finishing;
 
-				Finishing(this, args1);
+				Finishing(this, args);
 				
-				if(args1.Cancel)
+				if(args.Cancel)
 				{
 					return;
 				}
@@ -1931,10 +1931,10 @@ namespace Quest.Windows.UI
 			{
 				if(Finished != null)
 				{
-					WizardControlEventArgs args1 = new WizardControlEventArgs(null);
-					args1.Direction = WizardDirection.Finish;
+					WizardControlEventArgs args = new WizardControlEventArgs(null);
+					args.Direction = WizardDirection.Finish;
 
-					Finished(this, args1);
+					Finished(this, args);
 				}
 
         
