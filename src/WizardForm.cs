@@ -1738,10 +1738,9 @@ namespace Quest.Windows.UI
 		}
 
 		/// <summary>
-		/// Wired to the OK button. In Configure mode it finishes at once, still validating every
-		/// step.
+		/// In Configure mode OK finishes at once, still validating every step.
 		/// </summary>
-		private void btnFinish_Click(object sender, System.EventArgs e)
+		private void btnOk_Click(object sender, System.EventArgs e)
 		{
 			if(m_wizardMode == WizardMode.View)
 			{
@@ -2240,7 +2239,7 @@ namespace Quest.Windows.UI
 			this.btnOk.Size = new System.Drawing.Size(72, 24);
 			this.btnOk.TabIndex = 4;
 			this.btnOk.Text = "&Ok";
-			this.btnOk.Click += new System.EventHandler(this.btnFinish_Click);
+			this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
 			// 
 			// btnHelp
 			// 
