@@ -2100,7 +2100,7 @@ namespace Quest.Windows.UI
 						// up in the help folder under the application's startup path.
 						if(m_helpFilePath != null && m_helpFilePath.Length > 0)
 						{
-							if (m_helpFilePath.EndsWith("\\"))
+							if (m_helpFilePath.EndsWith(PATH_DELIMITER))
 							{
 								fullPathToHelpFile = String.Format("{0}{1}", m_helpFilePath, m_helpFileName);
 							}
